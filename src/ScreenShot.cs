@@ -13,7 +13,6 @@ public class ScreenShot : MonoBehaviour {
 		if(www.error == null) {
 			Info.baigta = true;
 		} else {
-			// The button stays for another try.
 			print(www.error);
 		}
 	}

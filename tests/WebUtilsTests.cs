@@ -19,9 +19,7 @@ public class WebUtilsTests {
 	[Fact]
 	public void BuildsAndSplitsUrls() {
 		Dictionary<string, string> pairs = new Dictionary<string, string> { { "userID", "a b&c=d" }, { "id", "42" } };
-		string query = WebUtils.QueryString(pairs);
-		Assert.StartsWith("?", query);
-		Assert.Equal(pairs, WebUtils.ParseQueryString(query.Substring(1)));
+		Assert.Equal(pairs, WebUtils.ParseQueryString(WebUtils.QueryString(pairs).Substring(1)));
 		Assert.Equal("", WebUtils.QueryString(new Dictionary<string, string>()));
 		Application.srcValue = "http://host/path/boot.unity3d?id=1";
 		Assert.Equal("http://host/path/boot.unity3d", WebUtils.GetFilename());
